@@ -1,0 +1,16 @@
+#!/usr/bin/env bash
+# Installs what is missing, builds the program, its stand-ins and tests, and runs the tests under
+# Mono on an Xvfb display of its own, which it stops when done.
+set -eu
+cd "$(dirname "$0")/.."
+if ! command -v mono >/dev/null || ! command -v Xvfb >/dev/null || [ ! -e /usr/lib/mono/4.5/System.Windows.Forms.dll ]; then
+  apt-get update
+  DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel libmono-system-windows-forms4.0-cil xvfb
+fi
+dotnet build tests/PSP_Video_Copy.Tests
+Xvfb :99 -screen 0 1280x800x24 -nolisten tcp &
+xvfb=$!
+trap 'kill $xvfb' EXIT
+sleep 1
+DISPLAY=:99 MONO_IOMAP=all mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  tests/PSP_Video_Copy.Tests/bin/Debug/net48/PSP_Video_Copy.Tests.dll -parallel none
