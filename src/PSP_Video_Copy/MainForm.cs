@@ -886,7 +886,7 @@ namespace PSP_Video_Copy
                                 // Image.FromFile keeps the file open until the image is disposed,
                                 // which is why move and delete dispose the list image before
                                 // removing the JPEG.
-                                mp4ImageList.Images.Add(Image.FromFile(jpg1));
+                                mp4ImageList.Images.Add(Image.FromFile(Path.GetFullPath(jpg1)));
                                 // Item index i and image index im advance separately because not
                                 // every video has a thumbnail.
                                 mp4ListView.Items[i].ImageIndex = im++;
@@ -944,7 +944,7 @@ namespace PSP_Video_Copy
                         {
                             if (ck3 == ".jpg" | ck3 == ".jpe" | ck3 == ".jpeg" | ck3 == ".jfif")
                             {
-                                pspImageList.Images.Add(Image.FromFile(jpg1));
+                                pspImageList.Images.Add(Image.FromFile(Path.GetFullPath(jpg1)));
                                 pspListView.Items[i].ImageIndex = im++;
                                 break;
                             }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -20,13 +22,48 @@ namespace PSP_Video_Copy.Tests
 
         public static void Set(object o, string field, object value) => o.GetType().GetField(field, Any).SetValue(o, value);
 
-        public static void Call(object o, string handler) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
+        /// <summary>Calls a handler as its event does; returns what the dialogs it opened said (see Answer).</summary>
+        public static List<string> Call(object o, string handler, string answer = null) =>
+            Answer(() => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty }), answer);
 
         public static string NewFolder(string parent = null)
         {
             string folder = Path.Combine(parent ?? Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             return folder;
+        }
+
+        /// <summary>Makes each named file in folder: a small JPEG for a .jpg, else 1.5 MB of video.</summary>
+        public static void Make(string folder, params string[] names)
+        {
+            foreach (string name in names)
+            {
+                string path = Path.Combine(folder, name);
+                if (name.EndsWith(".jpg"))
+                {
+                    using (var image = new Bitmap(48, 36))
+                    {
+                        image.Save(path, ImageFormat.Jpeg);
+                    }
+                }
+                else
+                {
+                    File.WriteAllBytes(path, new byte[3 << 19]);
+                }
+            }
+        }
+
+        public static string[] Files(string folder) => Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+
+        public static string[] Rows(ListView list) => list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(n => n).ToArray();
+
+        /// <summary>Ticks the rows of the named videos, as a click on their check boxes does.</summary>
+        public static void Check(ListView list, params string[] names)
+        {
+            foreach (ListViewItem row in list.Items)
+            {
+                row.Checked = names.Contains(row.SubItems[1].Text);
+            }
         }
 
         /// <summary>
@@ -87,6 +124,32 @@ namespace PSP_Video_Copy.Tests
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Plugs the PSP stand-in in: the folders PSP, MP_ROOT, MUSIC and VIDEO at "/", the only drive
+    /// that Mono reports; Dispose removes those that it made, as "stubs/psp.sh out" does.
+    /// </summary>
+    sealed class Psp : IDisposable
+    {
+        public const string Video = "/VIDEO";
+        readonly string[] made = new[] { "/PSP", "/MP_ROOT", "/MUSIC", Video }.Where(f => !Directory.Exists(f)).ToArray();
+
+        public Psp()
+        {
+            foreach (string folder in made)
+            {
+                Directory.CreateDirectory(folder);
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (string folder in made)
+            {
+                Directory.Delete(folder, true);
             }
         }
     }
