@@ -130,9 +130,7 @@ namespace PSP_Video_Copy
             ComboBox cmb = (ComboBox)sender;
             string txt = (e.Index > -1) ? cmb.Items[e.Index].ToString() : cmb.Text;
 
-            // The item text is passed as the font family name, so each entry is drawn in whatever
-            // font that name resolves to.
-            Font fnt = new Font(txt, cmb.Font.Size, cmb.Font.Style);
+            Font fnt = new Font(cmb.Font.FontFamily, cmb.Font.Size, cmb.Font.Style);
             Brush brh = new SolidBrush(e.ForeColor);
 
             float x = 0;
@@ -184,9 +182,9 @@ namespace PSP_Video_Copy
                         MessageBox.Show(ex.Message, Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    // After creating the folder the list is rebuilt from the subfolders only, so
-                    // the top-level entry is no longer present.
+                    // After creating the folder the list is rebuilt, the top-level entry first.
                     mp4ComboBox.Items.Clear();
+                    mp4ComboBox.Items.Add(Path.GetFileName(MP4Folder));
                     List<string> L = new List<string>(Directory.GetDirectories(MP4Folder));
                     L.ForEach(xfd => { mp4ComboBox.Items.Add(fldr + Path.GetFileName(xfd));});
                     mp4ComboBox.SelectedIndex = 0;
@@ -237,6 +235,7 @@ namespace PSP_Video_Copy
                         return;
                     }
                     pspComboBox.Items.Clear();
+                    pspComboBox.Items.Add(Path.GetFileName(PSPFolder));
                     List<string> L = new List<string>(Directory.GetDirectories(PSPFolder));
                     L.ForEach(xfd => { pspComboBox.Items.Add(fldr + Path.GetFileName(xfd)); });
                     pspComboBox.SelectedIndex = 0;
