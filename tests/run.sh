@@ -8,10 +8,11 @@ if ! command -v mono >/dev/null || ! command -v Xvfb >/dev/null || [ ! -e /usr/l
   DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel libmono-system-windows-forms4.0-cil xvfb
 fi
 gcc -shared -fPIC -o stubs/libShell32.so stubs/Shell32.c
+gcc -shared -fPIC -o stubs/libopen.so stubs/open.c -ldl
 dotnet build tests/PSP_Video_Copy.Tests
 Xvfb :99 -screen 0 1280x800x24 -nolisten tcp &
 xvfb=$!
 trap 'kill $xvfb' EXIT
 sleep 1
-DISPLAY=:99 MONO_IOMAP=all LD_LIBRARY_PATH="$PWD/stubs" timeout 1200 mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+DISPLAY=:99 MONO_IOMAP=all LD_LIBRARY_PATH="$PWD/stubs" LD_PRELOAD="$PWD/stubs/libopen.so" timeout 1200 mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/PSP_Video_Copy.Tests/bin/Debug/net48/PSP_Video_Copy.Tests.dll -parallel none

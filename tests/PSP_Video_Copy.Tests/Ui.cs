@@ -23,8 +23,12 @@ namespace PSP_Video_Copy.Tests
         public static void Set(object o, string field, object value) => o.GetType().GetField(field, Any).SetValue(o, value);
 
         /// <summary>Calls a handler as its event does; returns what the dialogs it opened said (see Answer).</summary>
-        public static List<string> Call(object o, string handler, string answer = null) =>
-            Answer(() => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty }), answer);
+        public static List<string> Call(object o, string handler, string answer = null)
+        {
+            MethodInfo method = o.GetType().GetMethod(handler, Any);
+            object args = Activator.CreateInstance(method.GetParameters()[1].ParameterType);
+            return Answer(() => method.Invoke(o, new[] { null, args }), answer);
+        }
 
         public static string NewFolder(string parent = null)
         {
