@@ -7,16 +7,24 @@ namespace PSP_Video_Copy.Tests
     /// <summary>Copy (button1), move (button2) and delete (button3), on the side used last.</summary>
     public class TransferTests
     {
+        readonly string pc = Ui.NewFolder();
+
+        /// <summary>Starts on the PC folder holding pcFiles; the timer finds the PSP holding pspFiles.</summary>
+        MainForm Start(string[] pcFiles, params string[] pspFiles)
+        {
+            Ui.Make(pc, pcFiles);
+            Ui.Make(Psp.Video, pspFiles);
+            var form = Ui.Open(pc);
+            Ui.Call(form, "timer_Tick");
+            return form;
+        }
+
         [Fact]
         public void CopyTakesCheckedVideosWithThumbnailsBothWays()
         {
             using (new Psp())
             {
-                string pc = Ui.NewFolder();
-                Ui.Make(pc, "a.mp4", "a.jpg", "b.m4v", "b.jpg", "c.mp4");
-                Ui.Make(Psp.Video, "d.mp4", "d.jpg");
-                var form = Ui.Open(pc);
-                Ui.Call(form, "timer_Tick");
+                var form = Start(new[] { "a.mp4", "a.jpg", "b.m4v", "b.jpg", "c.mp4" }, "d.mp4", "d.jpg");
 
                 Ui.Check(Ui.Get<ListView>(form, "mp4ListView"), "a.mp4", "b.m4v");
                 Assert.Empty(Ui.Call(form, "button1_Click"));
@@ -36,14 +44,11 @@ namespace PSP_Video_Copy.Tests
         {
             using (new Psp())
             {
-                string pc = Ui.NewFolder();
-                Ui.Make(pc, "a.mp4");
                 using (var big = File.Create(Path.Combine(pc, "big.mp4")))
                 {
                     big.SetLength(new DriveInfo(Psp.Video).AvailableFreeSpace + 1); // sparse
                 }
-                var form = Ui.Open(pc);
-                Ui.Call(form, "timer_Tick");
+                var form = Start(new[] { "a.mp4" });
 
                 Ui.Check(Ui.Get<ListView>(form, "mp4ListView"), "a.mp4", "big.mp4");
                 var said = Ui.Call(form, "button1_Click");
@@ -58,11 +63,7 @@ namespace PSP_Video_Copy.Tests
         {
             using (new Psp())
             {
-                string pc = Ui.NewFolder();
-                Ui.Make(pc, "a.mp4", "a.jpg", "b.m4v", "e.mp4");
-                Ui.Make(Psp.Video, "d.mp4", "d.jpg", "e.mp4");
-                var form = Ui.Open(pc);
-                Ui.Call(form, "timer_Tick");
+                var form = Start(new[] { "a.mp4", "a.jpg", "b.m4v", "e.mp4" }, "d.mp4", "d.jpg", "e.mp4");
 
                 Ui.Check(Ui.Get<ListView>(form, "mp4ListView"), "a.mp4", "b.m4v");
                 Assert.Empty(Ui.Call(form, "button2_Click"));
@@ -84,11 +85,7 @@ namespace PSP_Video_Copy.Tests
         {
             using (new Psp())
             {
-                string pc = Ui.NewFolder();
-                Ui.Make(pc, "a.mp4", "a.jpg", "b.m4v", "c.mp4");
-                Ui.Make(Psp.Video, "d.mp4", "d.jpg", "f.mp4");
-                var form = Ui.Open(pc);
-                Ui.Call(form, "timer_Tick");
+                var form = Start(new[] { "a.mp4", "a.jpg", "b.m4v", "c.mp4" }, "d.mp4", "d.jpg", "f.mp4");
 
                 Ui.Check(Ui.Get<ListView>(form, "mp4ListView"), "a.mp4", "b.m4v");
                 Assert.Empty(Ui.Call(form, "button3_Click"));
