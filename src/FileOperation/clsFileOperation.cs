@@ -173,9 +173,9 @@ namespace FileOperation
 				// are converted to the ANSI code page to match; the path text must come through
 				// that conversion.
 				opr.pFrom = Marshal.StringToCoTaskMemAnsi(strList);
-				// pTo is filled even for FO_DELETE, where destDir is not checked, so a null
-				// destDir gives a zero pointer here and the shell call is skipped.
-				opr.pTo = Marshal.StringToCoTaskMemAnsi(destDir);
+				// pTo is a list like pFrom and ends with a second NUL too; for FO_DELETE, where
+				// destDir is not checked, a null destDir gives just that NUL.
+				opr.pTo = Marshal.StringToCoTaskMemAnsi(destDir + "\0");
 				opr.fFlags = flags;
 				opr.fAnyOperationsAborted = false;
 				opr.hNameMappings = new IntPtr(0);

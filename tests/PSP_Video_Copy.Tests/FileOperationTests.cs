@@ -28,6 +28,9 @@ namespace PSP_Video_Copy.Tests
             var col = new StringCollection { Path.Combine(to, "a.mp4"), Path.Combine(to, "c.mp4") };
             Assert.Empty(Ui.Answer(() => fo.Execute(IntPtr.Zero, col, "", clsFileOperation.FO_DELETE, 0)));
             Assert.Equal(new[] { "b.mp4" }, Ui.Files(to));
+
+            Assert.Empty(Ui.Answer(() => fo.Execute(IntPtr.Zero, Path.Combine(to, "b.mp4"), null, clsFileOperation.FO_DELETE, 0)));
+            Assert.Empty(Ui.Files(to));
         }
 
         [Fact]
