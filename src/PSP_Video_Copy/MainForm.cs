@@ -882,10 +882,9 @@ namespace PSP_Video_Copy
                         {
                             if (ck3 == ".jpg" | ck3 == ".jpe" | ck3 == ".jpeg" | ck3 == ".jfif")
                             {
-                                // Image.FromFile keeps the file open until the image is disposed,
-                                // which is why move and delete dispose the list image before
-                                // removing the JPEG.
-                                mp4ImageList.Images.Add(Image.FromFile(Path.GetFullPath(jpg1)));
+                                // The JPEG is read into memory, so no open file keeps move and
+                                // delete from removing it.
+                                mp4ImageList.Images.Add(Image.FromStream(new MemoryStream(File.ReadAllBytes(jpg1))));
                                 // Item index i and image index im advance separately because not
                                 // every video has a thumbnail.
                                 mp4ListView.Items[i].ImageIndex = im++;
@@ -943,7 +942,7 @@ namespace PSP_Video_Copy
                         {
                             if (ck3 == ".jpg" | ck3 == ".jpe" | ck3 == ".jpeg" | ck3 == ".jfif")
                             {
-                                pspImageList.Images.Add(Image.FromFile(Path.GetFullPath(jpg1)));
+                                pspImageList.Images.Add(Image.FromStream(new MemoryStream(File.ReadAllBytes(jpg1))));
                                 pspListView.Items[i].ImageIndex = im++;
                                 break;
                             }
