@@ -756,6 +756,12 @@ namespace PSP_Video_Copy
             // The combo box is emptied even when no folder is chosen, so list1_Reflesh then
             // returns early on a null MP4Folder.
             mp4ComboBox.Items.Clear();
+            // Asks once more before the combo box is filled, so a folder picked then is listed too.
+            if (!Directory.Exists(MP4Folder))
+            {
+                MessageBox.Show("MPEG4ファイルの有るフォルダを選択してください。", Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                folder_Select();
+            }
             if (Directory.Exists(MP4Folder))
             {
                 string fldr = Path.GetFileName(MP4Folder);
@@ -767,12 +773,6 @@ namespace PSP_Video_Copy
                 L.ForEach(xfd => { mp4ComboBox.Items.Add(fldr + @"\" + Path.GetFileName(xfd)); });
                 mp4ComboBox.Items.Add("※サブフォルダの追加");
                 mp4ComboBox.SelectedIndex = 0;
-            }
-            else
-            {
-                MessageBox.Show("MPEG4ファイルの有るフォルダを選択してください。", Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                folder_Select();
-                list1_Reflesh();
             }
             list1_Reflesh();
             timer.Enabled = true;

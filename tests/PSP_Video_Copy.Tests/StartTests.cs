@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
 using PSP_Video_Copy.Properties;
 using Xunit;
 
@@ -25,8 +27,13 @@ namespace PSP_Video_Copy.Tests
         public void ChosenFolderAndPlaceComeBackAtNextStart()
         {
             string chosen = Ui.NewFolder();
+            Ui.Make(chosen, "a.mp4");
             var form = Ui.Open(Ui.NewFolder());
-            Ui.Set(form, "MP4Folder", chosen); // as folder_Select keeps the dialog's answer
+            // フォルダ選択, its dialog cancelled, then the folder picked when it asks again
+            var said = Ui.Call(form, "button5_Click", null, null, chosen);
+            Assert.Equal("MPEG4ファイルの有るフォルダを選択してください。", said[1]);
+            Assert.Equal(Path.GetFileName(chosen), Ui.Get<ComboBox>(form, "mp4ComboBox").Items[0]);
+            Assert.Equal(new[] { "a.mp4" }, Ui.Rows(Ui.Get<ListView>(form, "mp4ListView")));
             form.Location = new Point(200, 150);
             form.Close();
 

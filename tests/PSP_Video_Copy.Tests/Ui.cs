@@ -23,11 +23,11 @@ namespace PSP_Video_Copy.Tests
         public static void Set(object o, string field, object value) => o.GetType().GetField(field, Any).SetValue(o, value);
 
         /// <summary>Calls a handler as its event does; returns what the dialogs it opened said (see Answer).</summary>
-        public static List<string> Call(object o, string handler, string answer = null)
+        public static List<string> Call(object o, string handler, params string[] answers)
         {
             MethodInfo method = o.GetType().GetMethod(handler, Any);
             object args = Activator.CreateInstance(method.GetParameters()[1].ParameterType);
-            return Answer(() => method.Invoke(o, new[] { null, args }), answer);
+            return Answer(() => method.Invoke(o, new[] { null, args }), answers);
         }
 
         public static string NewFolder(string parent = null)
@@ -71,10 +71,11 @@ namespace PSP_Video_Copy.Tests
         }
 
         /// <summary>
-        /// Runs act; each modal dialog that opens meanwhile gets answer in its text box and OK, or
-        /// is closed when it has none. Returns what each dialog said.
+        /// Runs act; each modal dialog that opens meanwhile takes the next answer (the last one
+        /// repeats): in its text box, or as the folder of a folder dialog, and OK; it is closed when
+        /// it has neither or the answer is null. Returns what each dialog said.
         /// </summary>
-        public static List<string> Answer(Action act, string answer = null)
+        public static List<string> Answer(Action act, params string[] answers)
         {
             var said = new List<string>();
             var timer = new Timer { Interval = 100 };
@@ -82,12 +83,21 @@ namespace PSP_Video_Copy.Tests
             {
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
                 {
+                    string answer = answers.Length == 0 ? null : answers[Math.Min(said.Count, answers.Length - 1)];
                     FieldInfo message = dialog.GetType().GetField("msgbox_text", Any);
                     said.Add(message != null ? (string)message.GetValue(dialog) : dialog.Text);
                     TextBox box = dialog.Controls.OfType<TextBox>().FirstOrDefault();
-                    if (box != null && answer != null)
+                    var folders = dialog.GetType().GetField("owner", Any)?.GetValue(dialog) as FolderBrowserDialog;
+                    if ((box != null || folders != null) && answer != null)
                     {
-                        box.Text = answer;
+                        if (box != null)
+                        {
+                            box.Text = answer;
+                        }
+                        else
+                        {
+                            folders.SelectedPath = answer;
+                        }
                         ((Button)dialog.AcceptButton).PerformClick();
                     }
                     else
