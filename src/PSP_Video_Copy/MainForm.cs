@@ -806,6 +806,9 @@ namespace PSP_Video_Copy
         {
             if (PSPFolder == null)
             {
+                // The timer's scan also fills the device combo box and list, which the actions take
+                // their target from; the loop below then finds the same drive.
+                timer_Tick(this, EventArgs.Empty);
                 DriveInfo[] drives = DriveInfo.GetDrives();
                 foreach (DriveInfo drive in drives)
                 {
