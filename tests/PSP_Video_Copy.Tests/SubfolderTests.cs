@@ -25,6 +25,16 @@ namespace PSP_Video_Copy.Tests
             Assert.Single(Ui.Answer(() => combo.SelectedIndex = combo.Items.IndexOf("※サブフォルダの追加"), ""));
             Assert.Equal(new[] { "new", "old" }, Directory.GetDirectories(pc).Select(Path.GetFileName).OrderBy(n => n));
             Assert.Equal(top + @"\new", combo.Text);
+
+            using (new Psp())
+            {
+                Ui.Call(form, "timer_Tick");
+                var psp = Ui.Get<ComboBox>(form, "pspComboBox");
+                Assert.Single(Ui.Answer(() => psp.SelectedIndex = psp.Items.IndexOf("※サブフォルダの追加"), "new"));
+                Assert.True(Directory.Exists(Path.Combine(Psp.Video, "new")));
+                Assert.Equal(@"VIDEO\new", psp.Text);
+                Assert.Equal("VIDEO", psp.Items[0]);
+            }
             form.Close();
         }
     }
