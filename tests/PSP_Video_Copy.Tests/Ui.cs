@@ -20,8 +20,6 @@ namespace PSP_Video_Copy.Tests
 
         public static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, Any).GetValue(o);
 
-        public static void Set(object o, string field, object value) => o.GetType().GetField(field, Any).SetValue(o, value);
-
         /// <summary>Calls a handler as its event does; returns what the dialogs it opened said (see Answer).</summary>
         public static List<string> Call(object o, string handler, params string[] answers)
         {
