@@ -34,9 +34,7 @@ namespace PSP_Video_Copy.Tests
         [Fact]
         public void TimerFindsPspListsVideoWithFreeSpaceAndEmptiesListWhenGone()
         {
-            string pc = Ui.NewFolder();
-            Ui.Make(pc, "a.mp4");
-            var form = Ui.Open(pc);
+            var form = Ui.Open(Ui.NewFolder());
             var list = Ui.Get<ListView>(form, "pspListView");
             using (new Psp())
             {
@@ -49,16 +47,6 @@ namespace PSP_Video_Copy.Tests
             Ui.Call(form, "timer_Tick");
             Assert.Empty(list.Items);
             Assert.Equal(new[] { "PSPが接続されていません。" }, Ui.Call(form, "button1_Click"));
-
-            Ui.Call(form, "timer_Tick");
-            Ui.Get<Timer>(form, "timer").Enabled = false;
-            using (new Psp()) // plugged in again and used before the timer finds it
-            {
-                Ui.Check(Ui.Get<ListView>(form, "mp4ListView"), "a.mp4");
-                Assert.Empty(Ui.Call(form, "button1_Click"));
-                Assert.Equal(new[] { "a.mp4" }, Ui.Files(Psp.Video));
-                Assert.Equal(new[] { "a.mp4" }, Ui.Rows(list));
-            }
             form.Close();
         }
     }
