@@ -136,9 +136,9 @@ namespace FileOperation
 					return;
 				}
 			}
-			// Only FO_MOVE (1) to FO_RENAME (4) are accepted, so an out-of-range value never
+			// Only FO_MOVE to FO_RENAME are accepted, so an out-of-range value never
 			// reaches the shell.
-			if ((4 < function) || (function < 1))
+			if ((FO_RENAME < function) || (function < FO_MOVE))
 			{
 				System.Windows.Forms.MessageBox.Show("操作内容（function）が不正です");
 				return;
@@ -161,8 +161,8 @@ namespace FileOperation
       
 			// Zeroed before the try so the finally block can tell which buffers were allocated,
 			// even when GetFileList or the first allocation throws.
-			opr.pFrom = new IntPtr(0);
-			opr.pTo = new IntPtr(0);
+			opr.pFrom = IntPtr.Zero;
+			opr.pTo = IntPtr.Zero;
       
 			try
 			{
@@ -178,12 +178,12 @@ namespace FileOperation
 				opr.pTo = Marshal.StringToCoTaskMemAnsi(destDir + "\0");
 				opr.fFlags = flags;
 				opr.fAnyOperationsAborted = false;
-				opr.hNameMappings = new IntPtr(0);
-				opr.lpszProgressTitle = new IntPtr(0);
+				opr.hNameMappings = IntPtr.Zero;
+				opr.lpszProgressTitle = IntPtr.Zero;
 
 				// Both buffers must have been allocated; if either pointer is zero, nothing is
 				// copied, moved or deleted and no message is shown.
-				if (opr.pFrom != (IntPtr)0 && opr.pTo != (IntPtr)0)
+				if (opr.pFrom != IntPtr.Zero && opr.pTo != IntPtr.Zero)
 				{
 					// The return value and fAnyOperationsAborted are not read, so a failed or
 					// cancelled operation looks the same to the caller as a finished one.
@@ -201,12 +201,12 @@ namespace FileOperation
 			{
 				// Each buffer is freed here and only here; the shell only reads from it and does
 				// not take ownership.
-				if (opr.pFrom != new IntPtr(0))
+				if (opr.pFrom != IntPtr.Zero)
 				{
 					Marshal.FreeCoTaskMem(opr.pFrom);
 				}
 
-				 if (opr.pTo != new IntPtr(0))
+				 if (opr.pTo != IntPtr.Zero)
 				{
 					Marshal.FreeCoTaskMem(opr.pTo);
 				}
