@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Diagnostics;
 using Microsoft.VisualBasic;
+using FileOperation;
 
 namespace PSP_Video_Copy
 {
@@ -411,7 +412,7 @@ namespace PSP_Video_Copy
                     item = mp4ListView.CheckedItems[0];
                     fl = item.SubItems[1].Text;
                     jp = Path.GetFileNameWithoutExtension(fl) + ".jpg";
-                    fo.Execute(this.Handle, moto + "\\" + fl, Saki, 2, 0);
+                    fo.Execute(this.Handle, moto + "\\" + fl, Saki, clsFileOperation.FO_COPY, 0);
                     // The thumbnail is copied only when the video exists on both sides afterwards,
                     // i.e. the shell copy was not cancelled.
                     if (File.Exists(moto + "\\" + fl) & File.Exists(Saki + "\\" + fl) & File.Exists(moto + "\\" + jp))
@@ -452,7 +453,7 @@ namespace PSP_Video_Copy
                     item = pspListView.CheckedItems[0];
                     fl = item.SubItems[1].Text;
                     jp = Path.GetFileNameWithoutExtension(fl) + ".jpg";
-                    fo.Execute(this.Handle, Saki + "\\" + fl, moto, 2, 0);
+                    fo.Execute(this.Handle, Saki + "\\" + fl, moto, clsFileOperation.FO_COPY, 0);
                     if (File.Exists(Saki + "\\" + fl) & File.Exists(moto + "\\" + fl) & File.Exists(Saki + "\\" + jp))
                     {
                         File.Copy(Saki + "\\" + jp, moto + "\\" + jp, true); //コピー（上書き）する
@@ -531,7 +532,7 @@ namespace PSP_Video_Copy
                     item = mp4ListView.CheckedItems[0];
                     fl = item.SubItems[1].Text;
                     jp = Path.GetFileNameWithoutExtension(fl) + ".jpg";
-                    fo.Execute(this.Handle, moto + "\\" + fl, Saki, 1, 0); //元ファイルの削除はOSに任せる
+                    fo.Execute(this.Handle, moto + "\\" + fl, Saki, clsFileOperation.FO_MOVE, 0); //元ファイルの削除はOSに任せる
                     // After a move the source video must be gone and the target present before the
                     // thumbnail follows it.
                     if (!File.Exists(moto + "\\" + fl) & File.Exists(Saki + "\\" + fl) & File.Exists(moto + "\\" + jp))
@@ -580,7 +581,7 @@ namespace PSP_Video_Copy
                     }
                     else
                     {
-                        fo.Execute(this.Handle, Saki + "\\" + fl, moto, 1, 0); //元ファイルの削除はOSに任せる
+                        fo.Execute(this.Handle, Saki + "\\" + fl, moto, clsFileOperation.FO_MOVE, 0); //元ファイルの削除はOSに任せる
                         if (!File.Exists(Saki + "\\" + fl) & File.Exists(moto + "\\" + fl) & File.Exists(Saki + "\\" + jp))
                         {
                             File.Copy(Saki + "\\" + jp, moto + "\\" + jp, true); //コピー（上書き）する
@@ -629,15 +630,15 @@ namespace PSP_Video_Copy
                     jp = Path.GetFileNameWithoutExtension(fl) + ".jpg";
                     if (File.Exists(moto + "\\" + fl))
                     {
-                        // Operation 3 with no destination is used for deletion; the last argument
-                        // differs for the video and the thumbnail calls.
-                        fo.Execute(this.Handle, moto + "\\" + fl, "", 3, 64);
+                        // The video goes to the recycle bin after the shell asks; its thumbnail
+                        // follows without asking.
+                        fo.Execute(this.Handle, moto + "\\" + fl, "", clsFileOperation.FO_DELETE, clsFileOperation.FOF_ALLOWUNDO);
                         if (!File.Exists(moto + "\\" + fl) & File.Exists(moto + "\\" + jp))
                         {
                             mp4ImageList.Images[item.ImageIndex].Dispose();
                             try
                             {
-                                fo.Execute(this.Handle, moto + "\\" + jp, "", 3, 80);
+                                fo.Execute(this.Handle, moto + "\\" + jp, "", clsFileOperation.FO_DELETE, clsFileOperation.FOF_ALLOWUNDO | clsFileOperation.FOF_NOCONFIRMATION);
                             }
                             catch { }
                         }
@@ -673,12 +674,12 @@ namespace PSP_Video_Copy
                         jp = Path.GetFileNameWithoutExtension(fl) + ".jpg";
                         if (File.Exists(Saki + "\\" + fl))
                         {
-                            fo.Execute(this.Handle, Saki + "\\" + fl, "", 3, 0);//捨てる
+                            fo.Execute(this.Handle, Saki + "\\" + fl, "", clsFileOperation.FO_DELETE, 0);//捨てる
                             if (!File.Exists(Saki + "\\" + fl) & File.Exists(Saki + "\\" + jp))
                             {
                                 pspImageList.Images[item.ImageIndex].Dispose();
                                 try
-                                { fo.Execute(this.Handle, Saki + "\\" + jp, "", 3, 16); }
+                                { fo.Execute(this.Handle, Saki + "\\" + jp, "", clsFileOperation.FO_DELETE, clsFileOperation.FOF_NOCONFIRMATION); }
                                 catch { }
                             }
                         }
@@ -700,7 +701,7 @@ namespace PSP_Video_Copy
         private void button4_Click(object sender, EventArgs e)
         {
             timer.Enabled = false;
-            string filePath; ;
+            string filePath;
             string moto = Path.GetDirectoryName(MP4Folder) + @"\" + mp4ComboBox.Text;
             string Saki = Path.GetPathRoot(PSPFolder) + pspComboBox.Text;
             ListViewItem item = new ListViewItem();
