@@ -102,7 +102,7 @@ namespace PSP_Video_Copy
             this.copyButton.TabStop = false;
             this.copyButton.Text = "コピー";
             this.copyButton.UseVisualStyleBackColor = false;
-            this.copyButton.Click += new System.EventHandler(this.button1_Click);
+            this.copyButton.Click += new System.EventHandler(this.copyButton_Click);
             // 
             // moveButton
             // 
@@ -116,7 +116,7 @@ namespace PSP_Video_Copy
             this.moveButton.TabStop = false;
             this.moveButton.Text = "移 動";
             this.moveButton.UseVisualStyleBackColor = false;
-            this.moveButton.Click += new System.EventHandler(this.button2_Click);
+            this.moveButton.Click += new System.EventHandler(this.moveButton_Click);
             // 
             // deltButton
             // 
@@ -130,7 +130,7 @@ namespace PSP_Video_Copy
             this.deltButton.TabStop = false;
             this.deltButton.Text = "削 除";
             this.deltButton.UseVisualStyleBackColor = false;
-            this.deltButton.Click += new System.EventHandler(this.button3_Click);
+            this.deltButton.Click += new System.EventHandler(this.deltButton_Click);
             // 
             // playButton
             // 
@@ -144,7 +144,7 @@ namespace PSP_Video_Copy
             this.playButton.TabStop = false;
             this.playButton.Text = "再 生";
             this.playButton.UseVisualStyleBackColor = false;
-            this.playButton.Click += new System.EventHandler(this.button4_Click);
+            this.playButton.Click += new System.EventHandler(this.playButton_Click);
             // 
             // fldrButton
             // 
@@ -157,7 +157,7 @@ namespace PSP_Video_Copy
             this.fldrButton.TabStop = false;
             this.fldrButton.Text = "フォルダ選択";
             this.fldrButton.UseVisualStyleBackColor = false;
-            this.fldrButton.Click += new System.EventHandler(this.button5_Click);
+            this.fldrButton.Click += new System.EventHandler(this.fldrButton_Click);
             // 
             // mp4ListView
             // 

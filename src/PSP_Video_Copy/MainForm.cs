@@ -341,7 +341,7 @@ namespace PSP_Video_Copy
             Application.DoEvents();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void copyButton_Click(object sender, EventArgs e)
         {
             if (!PSP_Check())
             {
@@ -473,7 +473,7 @@ namespace PSP_Video_Copy
             timer.Enabled = true;
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void moveButton_Click(object sender, EventArgs e)
         {
             if (!PSP_Check())
             {
@@ -604,7 +604,7 @@ namespace PSP_Video_Copy
             timer.Enabled = true;
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void deltButton_Click(object sender, EventArgs e)
         {
             timer.Enabled = false;
             string fl;
@@ -698,7 +698,7 @@ namespace PSP_Video_Copy
             timer.Enabled = true;
         }
 
-        private void button4_Click(object sender, EventArgs e)
+        private void playButton_Click(object sender, EventArgs e)
         {
             timer.Enabled = false;
             string filePath;
@@ -750,7 +750,7 @@ namespace PSP_Video_Copy
             timer.Enabled = true;
         }
 
-        private void button5_Click(object sender, EventArgs e)
+        private void fldrButton_Click(object sender, EventArgs e)
         {
             timer.Enabled = false;
             folder_Select();

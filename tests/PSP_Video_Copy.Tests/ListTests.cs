@@ -46,7 +46,7 @@ namespace PSP_Video_Copy.Tests
             }
             Ui.Call(form, "timer_Tick");
             Assert.Empty(list.Items);
-            Assert.Equal(new[] { "PSPが接続されていません。" }, Ui.Call(form, "button1_Click"));
+            Assert.Equal(new[] { "PSPが接続されていません。" }, Ui.Call(form, "copyButton_Click"));
             form.Close();
         }
     }

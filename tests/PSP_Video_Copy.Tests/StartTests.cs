@@ -30,7 +30,7 @@ namespace PSP_Video_Copy.Tests
             Ui.Make(chosen, "a.mp4");
             var form = Ui.Open(Ui.NewFolder());
             // フォルダ選択, its dialog cancelled, then the folder picked when it asks again
-            var said = Ui.Call(form, "button5_Click", null, null, chosen);
+            var said = Ui.Call(form, "fldrButton_Click", null, null, chosen);
             Assert.Equal("MPEG4ファイルの有るフォルダを選択してください。", said[1]);
             Assert.Equal(Path.GetFileName(chosen), Ui.Get<ComboBox>(form, "mp4ComboBox").Items[0]);
             Assert.Equal(new[] { "a.mp4" }, Ui.Rows(Ui.Get<ListView>(form, "mp4ListView")));

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace PSP_Video_Copy.Tests
 {
-    /// <summary>Copy (button1), move (button2) and delete (button3), on the side used last.</summary>
+    /// <summary>Copy (copyButton), move (moveButton) and delete (deltButton), on the side used last.</summary>
     public class TransferTests
     {
         readonly string pc = Ui.NewFolder();
@@ -27,12 +27,12 @@ namespace PSP_Video_Copy.Tests
                 var form = Start(new[] { "a.mp4", "a.jpg", "b.m4v", "b.jpg", "c.mp4" }, "d.mp4", "d.jpg");
 
                 Ui.Check(Ui.Get<ListView>(form, "mp4ListView"), "a.mp4", "b.m4v");
-                Assert.Empty(Ui.Call(form, "button1_Click"));
+                Assert.Empty(Ui.Call(form, "copyButton_Click"));
                 Assert.Equal(new[] { "a.jpg", "a.mp4", "b.jpg", "b.m4v", "d.jpg", "d.mp4" }, Ui.Files(Psp.Video));
                 Assert.Equal(new[] { "a.mp4", "b.m4v", "d.mp4" }, Ui.Rows(Ui.Get<ListView>(form, "pspListView")));
 
                 Ui.Check(Ui.Get<ListView>(form, "pspListView"), "d.mp4");
-                Assert.Empty(Ui.Call(form, "button1_Click"));
+                Assert.Empty(Ui.Call(form, "copyButton_Click"));
                 Assert.Equal(new[] { "a.jpg", "a.mp4", "b.jpg", "b.m4v", "c.mp4", "d.jpg", "d.mp4" }, Ui.Files(pc));
                 Assert.Equal(6, Ui.Files(Psp.Video).Length);
                 form.Close();
@@ -51,7 +51,7 @@ namespace PSP_Video_Copy.Tests
                 var form = Start(new[] { "a.mp4" });
 
                 Ui.Check(Ui.Get<ListView>(form, "mp4ListView"), "a.mp4", "big.mp4");
-                var said = Ui.Call(form, "button1_Click");
+                var said = Ui.Call(form, "copyButton_Click");
                 Assert.StartsWith("空き容量が不足しています。", Assert.Single(said));
                 Assert.Empty(Ui.Files(Psp.Video));
                 form.Close();
@@ -66,12 +66,12 @@ namespace PSP_Video_Copy.Tests
                 var form = Start(new[] { "a.mp4", "a.jpg", "b.m4v", "e.mp4" }, "d.mp4", "d.jpg", "e.mp4");
 
                 Ui.Check(Ui.Get<ListView>(form, "mp4ListView"), "a.mp4", "b.m4v");
-                Assert.Empty(Ui.Call(form, "button2_Click"));
+                Assert.Empty(Ui.Call(form, "moveButton_Click"));
                 Assert.Equal(new[] { "e.mp4" }, Ui.Files(pc));
                 Assert.Equal(new[] { "a.jpg", "a.mp4", "b.m4v", "d.jpg", "d.mp4", "e.mp4" }, Ui.Files(Psp.Video));
 
                 Ui.Check(Ui.Get<ListView>(form, "pspListView"), "d.mp4", "e.mp4");
-                var said = Ui.Call(form, "button2_Click");
+                var said = Ui.Call(form, "moveButton_Click");
                 Assert.Equal(new[] { "e.mp4 と同名のファイルが有ります。" }, said);
                 Assert.Equal(new[] { "d.jpg", "d.mp4", "e.mp4" }, Ui.Files(pc));
                 Assert.Equal(new[] { "a.jpg", "a.mp4", "b.m4v", "e.mp4" }, Ui.Files(Psp.Video));
@@ -88,12 +88,12 @@ namespace PSP_Video_Copy.Tests
                 var form = Start(new[] { "a.mp4", "a.jpg", "b.m4v", "c.mp4" }, "d.mp4", "d.jpg", "f.mp4");
 
                 Ui.Check(Ui.Get<ListView>(form, "mp4ListView"), "a.mp4", "b.m4v");
-                Assert.Empty(Ui.Call(form, "button3_Click"));
+                Assert.Empty(Ui.Call(form, "deltButton_Click"));
                 Assert.Equal(new[] { "c.mp4" }, Ui.Files(pc));
                 Assert.Equal(new[] { "c.mp4" }, Ui.Rows(Ui.Get<ListView>(form, "mp4ListView")));
 
                 Ui.Check(Ui.Get<ListView>(form, "pspListView"), "d.mp4");
-                Assert.Empty(Ui.Call(form, "button3_Click"));
+                Assert.Empty(Ui.Call(form, "deltButton_Click"));
                 Assert.Equal(new[] { "f.mp4" }, Ui.Files(Psp.Video));
                 Assert.Equal(new[] { "c.mp4" }, Ui.Files(pc));
                 form.Close();
