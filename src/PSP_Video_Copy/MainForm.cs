@@ -807,31 +807,9 @@ namespace PSP_Video_Copy
         {
             if (PSPFolder == null)
             {
-                // The timer's scan also fills the device combo box and list, which the actions take
-                // their target from; the loop below then finds the same drive.
+                // The timer's scan finds the device and fills the device combo box and list, which
+                // the actions take their target from.
                 timer_Tick(this, EventArgs.Empty);
-                DriveInfo[] drives = DriveInfo.GetDrives();
-                foreach (DriveInfo drive in drives)
-                {
-                    String path;
-                    try
-                    {
-                        path = drive.Name; //取得確認用
-                    }
-                    catch (Exception)
-                    {
-                        path = null;//取得失敗
-                    }
-                    if (Directory.Exists(path + "PSP")
-                            && Directory.Exists(path + "MP_ROOT")
-                            && Directory.Exists(path + "MUSIC")
-                            && Directory.Exists(path + "VIDEO"))
-                    {
-                        // Same detection rule as the timer scan, used when an action is taken
-                        // before the timer has found the device.
-                        PSPFolder = drive.Name + @"VIDEO";
-                    }
-                }
             }
 
             if (PSPFolder == null)
